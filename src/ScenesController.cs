@@ -83,8 +83,8 @@ private GameObject TempVedio;
 		
 		// The paths are per level: tmp holds the live recording and Documents holds the saved best
 		// run.
-		androidTemPath="/data/data/com.zenroria.BalanceMaze/tmp"+Application.loadedLevelName+".xml";
-		androidDocumentPath="/data/data/com.zenroria.BalanceMaze/Documents"+Application.loadedLevelName+".xml";
+		androidTemPath=Application.persistentDataPath+"/tmp"+Application.loadedLevelName+".xml";
+		androidDocumentPath=Application.persistentDataPath+"/Documents"+Application.loadedLevelName+".xml";
 		
 		balls=GameObject.FindGameObjectsWithTag("ball");
 		
