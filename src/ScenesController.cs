@@ -201,8 +201,10 @@ private GameObject TempVedio;
 			
 					canControl=true;
 					
-					MouseStartPoint=controlCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,100));
-					MouseEndPoint=MouseStartPoint;
+					// The next drag starts from the tilt the last one left: its offset is kept.
+					MousePoint=controlCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,100));
+					MouseStartPoint=MousePoint-(MouseEndPoint-MouseStartPoint);
+					MouseEndPoint=MousePoint;
 		
 				}else if(Input.GetMouseButton(0)){
 			
@@ -218,9 +220,7 @@ private GameObject TempVedio;
 					
 					canControl=false;
 					
-					// On release the board keeps its tilt, because the next drag starts from the
-					// point where this one ended.
-					MouseStartPoint=MouseEndPoint;
+					// On release the board keeps its tilt: the offset stays as the drag left it.
 			
 				}
 			
