@@ -76,13 +76,14 @@ namespace UnityEngine {
 	}
 
 	public class AnimationClip : Object {
-		readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
+		readonly Dictionary<string, float> curveEnds = new Dictionary<string, float>();
 
-		/// <summary>The time of the last key.</summary>
-		public float length { get { return curves.Values.Select(c => c.End).DefaultIfEmpty(0).Max(); } }
+		/// <summary>The time of the last key of the curves as they were set.</summary>
+		public float length { get { return curveEnds.Values.DefaultIfEmpty(0).Max(); } }
 
+		/// <summary>The clip takes the curve as it is now; keys added later count once it is set again.</summary>
 		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) {
-			curves[relativePath + "/" + propertyName] = curve;
+			curveEnds[relativePath + "/" + propertyName] = curve.End;
 		}
 	}
 
