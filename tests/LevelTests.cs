@@ -6,6 +6,13 @@ public class LevelTests : Play {
 	static Transform Board() { return GameObject.Find("Scenes").transform; }
 	static Collider Zone(string name) { return Get<Collider>("Scenes/" + name); }
 	static void Touch(GameObject ball, Collider zone) { Engine.Touch(ball.GetComponent<Collider>(), zone); }
+	/// <summary>Two balls fall off the board; 0.6 s later the fail shows.</summary>
+	static void Fail() {
+		Touch(Balls()[0], Get<Collider>("Bounds"));
+		Touch(Balls()[0], Get<Collider>("Bounds"));
+		Engine.Run(0.6f);
+	}
+
 	static string[] Played() { return Get<AudioSource>("FXSOUND").played.Select(c => c.name).Where(n => n != "buttonSound").ToArray(); }
 
 	static void Drag(float x, float y, float toX, float toY) {
@@ -207,9 +214,7 @@ public class LevelTests : Play {
 		Assert.NotEqual(0, PlayerPrefs.GetFloat("Level60"));
 
 		Load("BLMain2");
-		Touch(Balls()[0], Get<Collider>("Bounds"));
-		Touch(Balls()[0], Get<Collider>("Bounds"));
-		Engine.Run(0.6f);
+		Fail();
 		Click("panel/shibai/candan");
 		Click("panel/queren/fou");
 		Assert.Equal("shibai", Shown("panel"));
@@ -237,9 +242,7 @@ public class LevelTests : Play {
 		Escape();
 		Leave("BLMain1", "panel/zanting/chongxin");
 		Assert.InRange(Elapsed(), 0, 0.1f);
-		Touch(Balls()[0], Get<Collider>("Bounds"));
-		Touch(Balls()[0], Get<Collider>("Bounds"));
-		Engine.Run(0.6f);
+		Fail();
 		Leave("BLMain1", "panel/shibai/chongxin");
 		Assert.Equal(3, Balls().Length);
 		Win();

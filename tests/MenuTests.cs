@@ -153,11 +153,7 @@ public class MenuTests : Play {
 		Assert.Equal(0, PlayerPrefs.GetInt("USEGRAVITY"));
 
 		Engine.Restart();
-		Menu();
-		Click("Panel/Menu/Start");
-		Click("Level1");
-		Click("Panel/Start/kaishiyouxi");
-		Click("Panel/FangShi/zhongLi");
+		PlayLevel();
 		Assert.Equal("BLMain1", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("OPENMOVIE"));
 		Assert.Equal(1, PlayerPrefs.GetInt("USEGRAVITY"));
