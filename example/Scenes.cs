@@ -171,7 +171,9 @@ public static class Scenes {
 		control.controlCamera = Obj("Camera", null, 0, 0, -50).AddComponent<Camera>();
 		scenes.AddComponent<NewScenesController>();
 		scenes.AddComponent<Animation>().AddClip(Clip(), level + "AnimationScenes");
-		Obj("DaDi", scenes).AddComponent<Collider>();
+		var board = Obj("DaDi", scenes);
+		board.transform.localScale = new Vector3(10, 1, 10);
+		board.AddComponent<Collider>();
 		var goals = Obj("GuoGuan", scenes);
 		goals.AddComponent<ForGuoGuan>();
 		foreach (float x in new[] { -3f, 3f }) {

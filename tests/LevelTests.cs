@@ -149,8 +149,6 @@ public class LevelTests : Play {
 	public void AFloatingBallIsPutBackOnTheBoard() {
 		PlayLevel();
 		GameObject[] balls = Balls();
-		Touch(balls[0], Zone("dong"));
-		Touch(balls[1], Zone("dong"));
 		balls[2].transform.position = new Vector3(1, 0.55f, 0);
 		Engine.Frame();
 		Assert.Equal(new Vector3(1, 0.55f, 0), balls[2].transform.position);

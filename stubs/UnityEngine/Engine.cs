@@ -259,14 +259,16 @@ namespace UnityEngine {
 
 	public static class Physics {
 		/// <summary>Hits the nearest non-trigger collider whose plane (through its position, normal its
-		/// up) the ray crosses at a positive distance.</summary>
+		/// up) the ray crosses at a positive distance, within half its scale along its own x and z.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) {
 			hitInfo = new RaycastHit();
 			foreach (Collider c in Engine.Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => !c.isTrigger)) {
 				Vector3 n = c.transform.up;
 				float facing = Vector3.Dot(n, ray.direction);
 				float d = facing == 0 ? 0 : Vector3.Dot(n, c.transform.position - ray.origin) / facing;
-				if (d > 1e-4f && (hitInfo.transform == null || d < hitInfo.distance)) {
+				Vector3 local = Quaternion.Inverse(c.transform.rotation) * (ray.origin + ray.direction * d - c.transform.position);
+				bool within = Mathf.Abs(local.x) <= c.transform.localScale.x / 2 && Mathf.Abs(local.z) <= c.transform.localScale.z / 2;
+				if (d > 1e-4f && within && (hitInfo.transform == null || d < hitInfo.distance)) {
 					hitInfo = new RaycastHit { transform = c.transform, distance = d, point = ray.origin + ray.direction * d };
 				}
 			}
