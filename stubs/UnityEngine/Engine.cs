@@ -266,10 +266,11 @@ namespace UnityEngine {
 				Vector3 n = c.transform.up;
 				float facing = Vector3.Dot(n, ray.direction);
 				float d = facing == 0 ? 0 : Vector3.Dot(n, c.transform.position - ray.origin) / facing;
-				Vector3 local = Quaternion.Inverse(c.transform.rotation) * (ray.origin + ray.direction * d - c.transform.position);
+				Vector3 point = ray.origin + ray.direction * d;
+				Vector3 local = Quaternion.Inverse(c.transform.rotation) * (point - c.transform.position);
 				bool within = Mathf.Abs(local.x) <= c.transform.localScale.x / 2 && Mathf.Abs(local.z) <= c.transform.localScale.z / 2;
 				if (d > 1e-4f && within && (hitInfo.transform == null || d < hitInfo.distance)) {
-					hitInfo = new RaycastHit { transform = c.transform, distance = d, point = ray.origin + ray.direction * d };
+					hitInfo = new RaycastHit { transform = c.transform, distance = d, point = point };
 				}
 			}
 			return hitInfo.transform != null;
