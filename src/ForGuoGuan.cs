@@ -19,6 +19,7 @@ public class ForGuoGuan : MonoBehaviour {
 		myForTime=GameObject.FindGameObjectWithTag("MyForTime").GetComponent<ForTime>();
 
 		fxSound=GameObject.Find("FXSOUND").GetComponent<FXSound>();
+		PauseBtn=GameObject.Find("button").GetComponent<UIStateToggleBtn>();
 		myForZhongDianItems=GetComponentsInChildren<ForZhongDianItem>();
 		
 		 isSoundOn=PlayerPrefs.GetInt("SoundOn");
@@ -57,8 +58,9 @@ public class ForGuoGuan : MonoBehaviour {
 				fxSound.PlaySound(3);
 			}
 			
-			// The delay lets the bonus sound start before the timescale freezes. SetEnd blocks
-			// pause toggling in the meantime.
+			// The delay lets the bonus sound start before the timescale freezes. SetEnd and the
+			// disabled pause button block pausing, so the win panel cannot be dismissed by pausing.
+			PauseBtn.controlIsEnabled=false;
 			Invoke("DelayForShengLi",0.5f);	
 			GameObject.Find("MenuConroller").GetComponent<MenuConroller>().SetEnd(true);
 			

@@ -72,6 +72,7 @@ public class LevelTests : Play {
 		Touch(balls[0], Goal(0));
 		Assert.Equal(new[] { "bonus!" }, Played());
 		Escape();
+		Click("button");
 		Assert.Null(Shown("panel"));
 		Assert.Equal(1, Time.timeScale);
 		Engine.Run(0.4f);
