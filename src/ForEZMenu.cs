@@ -59,7 +59,7 @@ public class ForEZMenu : MonoBehaviour {
 				// Help pages 1 and 2 are hidden and the strip slides out, matching Help_Retrun.
 				helpLogo[1].SetActiveRecursively(false);
 				helpLogo[2].SetActiveRecursively(false);
-				iTween2.MoveTo(HelpLogo,iTween2.Hash("x",-400,"time",0.5f,"delay",0,"easetype","linear"));
+				iTween.MoveTo(HelpLogo,iTween.Hash("x",-400,"time",0.5f,"delay",0,"easetype","linear"));
 				myUIPanelManager.Dismiss(UIPanelManager.MENU_DIRECTION.Forwards);
 				myUIPanelManager.BringIn("Menu",UIPanelManager.MENU_DIRECTION.Backwards);
 				break;
@@ -118,11 +118,11 @@ public class ForEZMenu : MonoBehaviour {
 			LastButton.gameObject.active=true;
 			helpLogo[1].SetActiveRecursively(true);
 			// Each page is 320 units wide: page 2 sits at x=-320, page 3 at x=-640.
-			iTween2.MoveTo(HelpLogo,iTween2.Hash("x",-320,"time",0.5f,"delay",0,"easetype","linear"));
+			iTween.MoveTo(HelpLogo,iTween.Hash("x",-320,"time",0.5f,"delay",0,"easetype","linear"));
 			break;
 		case 0:
 			NextButton.gameObject.active=false;
-			iTween2.MoveTo(HelpLogo,iTween2.Hash("x",-640,"time",0.5f,"delay",0,"easetype","linear"));
+			iTween.MoveTo(HelpLogo,iTween.Hash("x",-640,"time",0.5f,"delay",0,"easetype","linear"));
 			helpLogo[2].SetActiveRecursively(true);
 			break;
 		}
@@ -136,11 +136,11 @@ public class ForEZMenu : MonoBehaviour {
 		switch(LastTime)
 		{
 		case 1:
-			iTween2.MoveTo(HelpLogo,iTween2.Hash("x",-320,"time",0.5f,"delay",0,"easetype","linear"));
+			iTween.MoveTo(HelpLogo,iTween.Hash("x",-320,"time",0.5f,"delay",0,"easetype","linear"));
 			NextButton.gameObject.active=true;
 			break;
 		case 0:
-			iTween2.MoveTo(HelpLogo,iTween2.Hash("x",0,"time",0.5f,"delay",0,"easetype","linear"));
+			iTween.MoveTo(HelpLogo,iTween.Hash("x",0,"time",0.5f,"delay",0,"easetype","linear"));
 			LastButton.gameObject.active=false;
 			break;
 		}
@@ -150,7 +150,7 @@ public class ForEZMenu : MonoBehaviour {
 	{
 		helpLogo[1].SetActiveRecursively(false);
 		helpLogo[2].SetActiveRecursively(false);
-		iTween2.MoveTo(HelpLogo,iTween2.Hash("x",-400,"time",0.5f,"delay",0,"easetype","linear"));
+		iTween.MoveTo(HelpLogo,iTween.Hash("x",-400,"time",0.5f,"delay",0,"easetype","linear"));
 		retrunPos=POS_MAINMENU;
 		ButtonSound();
 	}

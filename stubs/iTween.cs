@@ -1,6 +1,10 @@
-// Stand-in for the iTween tween library in its early API (moveTo, rotateTo): after the delay, moves
-// the world position, or turns to the Euler angles, linearly over the time, frame by frame in game
-// time. A new tween on an object replaces the one running there.
+// Stand-in for the iTween tween library in the two API generations the scripts call: the early one
+// (moveTo, rotateTo): after the delay, moves the world position, or turns to the Euler angles,
+// linearly over the time, frame by frame in game time; and the later one (Hash, MoveTo with the keys
+// x, time, delay and easetype linear), which hands on to the early one. A new tween on an object
+// replaces the one running there.
+using System;
+using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
@@ -14,6 +18,21 @@ public class iTween : MonoBehaviour {
 
 	public static void rotateTo(GameObject target, float time, float delay, Vector3 rotation) {
 		Begin(target, true, time, delay, rotation);
+	}
+
+	public static Hashtable Hash(params object[] args) {
+		var h = new Hashtable();
+		for (int i = 0; i + 1 < args.Length; i += 2) h[args[i]] = args[i + 1];
+		return h;
+	}
+
+	public static void MoveTo(GameObject target, Hashtable args) {
+		Vector3 p = target.transform.position;
+		moveTo(target, Get(args, "time"), Get(args, "delay"), new Vector3(Get(args, "x"), p.y, p.z));
+	}
+
+	static float Get(Hashtable args, string key) {
+		return Convert.ToSingle(args[key] ?? 0);
 	}
 
 	static void Begin(GameObject target, bool rotate, float time, float delay, Vector3 to) {
