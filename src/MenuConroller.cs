@@ -14,7 +14,7 @@ public class MenuConroller : MonoBehaviour {
 	
 	private int isSoundOn;
 	
-	private int  i_dongNum;
+	private int  i_goalNum;
 	
 	public UIPanelManager myUIPanelManager;
 	
@@ -37,7 +37,7 @@ public class MenuConroller : MonoBehaviour {
 		
 		// Fails once fewer balls remain than there are goals, because the level can no longer be
 		// filled.
-		if(i_ballNum<i_dongNum){
+		if(i_ballNum<i_goalNum){
 			
 			end=true;
 			// The pause button is disabled so the fail panel cannot be dismissed by pausing.
@@ -73,7 +73,7 @@ public class MenuConroller : MonoBehaviour {
 		fxSound=GameObject.Find("FXSOUND").GetComponent<FXSound>();
 		
 		// Every child of GuoGuan counts as one goal that needs a ball.
-		i_dongNum=GameObject.Find("GuoGuan").transform.childCount;
+		i_goalNum=GameObject.Find("GuoGuan").transform.childCount;
 		
 		i_ballNum=(GameObject.FindGameObjectsWithTag("ball")).Length;
 		
@@ -91,7 +91,7 @@ public class MenuConroller : MonoBehaviour {
 	/// Toggles pause from Escape or an app pause. The toggle's state names the action it will take
 	/// next.
 	/// </summary>
-	public void  Func()
+	public void  TogglePause()
 	{
 		
 	
@@ -129,7 +129,7 @@ public class MenuConroller : MonoBehaviour {
 		if(b){
 			// Only pauses when the game is running. Pausing does nothing if it is already paused.
 			if(myStateToggleBtn.StateName.Equals("zanting")){
-				Func();
+				TogglePause();
 			}
 		}
 		
@@ -140,13 +140,13 @@ public class MenuConroller : MonoBehaviour {
 		
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			
-			Func();
+			TogglePause();
 			
 		}
 	}
 	
 	/// <summary>
-	/// Called by the toggle after it has switched, so the cases are the reverse of Func.
+	/// Called by the toggle after it has switched, so the cases are the reverse of TogglePause.
 	/// </summary>
 	public void PauseButton(){
 		switch(myStateToggleBtn.StateName){
