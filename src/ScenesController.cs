@@ -27,8 +27,8 @@ private GameObject TempVedio;
 	
 	private float  jianGe=0.1f;
 	
-	private string androidTemPath=string.Empty;
-	private string androidDocumentPath=string.Empty;
+	private string tempPath=string.Empty;
+	private string documentPath=string.Empty;
 	private ArrayList[]  ballsPosition;
 	private System.Collections.Generic.List<Vector3> ScenesRotation;
 	
@@ -38,17 +38,13 @@ private GameObject TempVedio;
 	
 	public void  Prepare(){
 		
-		int i=PlayerPrefs.GetInt("OPENMOVIE",0);
-		
-		if(i==0){
+		if(PlayerPrefs.GetInt("OPENMOVIE",0)==0){
 			isMovie=false;
 		}else{
 			isMovie=true;
 		}
 		
-		int i1=PlayerPrefs.GetInt("USEGRAVITY",0);
-		
-		if(i1==0){
+		if(PlayerPrefs.GetInt("USEGRAVITY",0)==0){
 			zhongliControl=false;
 		}else{
 			zhongliControl=true;
@@ -83,8 +79,8 @@ private GameObject TempVedio;
 		
 		// The paths are per level: tmp holds the live recording and Documents holds the saved best
 		// run.
-		androidTemPath=Application.persistentDataPath+"/tmp"+Application.loadedLevelName+".xml";
-		androidDocumentPath=Application.persistentDataPath+"/Documents"+Application.loadedLevelName+".xml";
+		tempPath=Application.persistentDataPath+"/tmp"+Application.loadedLevelName+".xml";
+		documentPath=Application.persistentDataPath+"/Documents"+Application.loadedLevelName+".xml";
 		
 		balls=GameObject.FindGameObjectsWithTag("ball");
 		
@@ -103,7 +99,7 @@ private GameObject TempVedio;
 			
 			
 			xmldoc.AppendChild(elem);
-			xmldoc.Save(androidTemPath);
+			xmldoc.Save(tempPath);
 			
 			root=xmldoc.SelectSingleNode(Application.loadedLevelName);
 			
@@ -113,12 +109,11 @@ private GameObject TempVedio;
 			GameObject.Find("Vedio").active=true;
 			xmldoc=new XmlDocument();
 			xmldoc.XmlResolver=null;
-			xmldoc.Load(androidDocumentPath);
+			xmldoc.Load(documentPath);
 			
 			XmlNode root=xmldoc.SelectSingleNode(Application.loadedLevelName);
 			
-			XmlNodeList level1 = root.ChildNodes;
-			int index=0;
+			XmlNodeList samples = root.ChildNodes;
 			
 			// Each list holds one ball's positions, indexed by the number after "p" in its element
 			// name.
@@ -127,10 +122,10 @@ private GameObject TempVedio;
 				ballsPosition[i]=new ArrayList();
 			}
 			ScenesRotation=new System.Collections.Generic.List<Vector3>();
-			foreach (XmlNode node1 in level1)
+			foreach (XmlNode sample in samples)
 			{		
 				
-				foreach (XmlNode node  in node1)
+				foreach (XmlNode node  in sample)
 				{
 					XmlElement xe = (XmlElement)node;
 					
@@ -140,15 +135,13 @@ private GameObject TempVedio;
 						
 						// The element name is "p" followed by the ball's index in balls. The find
 						// order must match the one used when recording.
-						int bb=int.Parse(node.Name.Remove(0,1));
+						int ballIndex=int.Parse(node.Name.Remove(0,1));
 						Vector3 poss=new Vector3(float.Parse(xe.GetAttribute("x")),float.Parse(xe.GetAttribute("y")),float.Parse(xe.GetAttribute("z")));
-						ballsPosition[bb].Add(poss);
+						ballsPosition[ballIndex].Add(poss);
 						
 					}
 		
 				}
-				
-				index++;
 			}
 			
 			InvokeRepeating("theMovieInvoke",0,jianGe);
@@ -317,31 +310,31 @@ private GameObject TempVedio;
 
 		times+=jianGe;
 
-		XmlElement new_child = xmldoc.CreateElement("T");
-		new_child.SetAttribute("t",""+times);
+		XmlElement sample = xmldoc.CreateElement("T");
+		sample.SetAttribute("t",""+times);
 
 		for(int i=0;i<ballNum;i++){
 			if(balls[i]!=null){
-				XmlElement new_child1 = xmldoc.CreateElement("p"+i);
+				XmlElement position = xmldoc.CreateElement("p"+i);
 		
 				// Positions are rounded to four decimals. For example, 1.234567 is written as
 				// 1.2346.
-				new_child1.SetAttribute("x",""+Mathf.Round(balls[i].transform.position.x*10000)/10000);
-				new_child1.SetAttribute("y",""+Mathf.Round(balls[i].transform.position.y*10000)/10000);
-				new_child1.SetAttribute("z",""+Mathf.Round(balls[i].transform.position.z*10000)/10000);
-				new_child.AppendChild(new_child1);
+				position.SetAttribute("x",""+Mathf.Round(balls[i].transform.position.x*10000)/10000);
+				position.SetAttribute("y",""+Mathf.Round(balls[i].transform.position.y*10000)/10000);
+				position.SetAttribute("z",""+Mathf.Round(balls[i].transform.position.z*10000)/10000);
+				sample.AppendChild(position);
 			
 			}
 		}
 		
-		XmlElement new_child2 = xmldoc.CreateElement("r");
-		new_child2.SetAttribute("x",""+(Mathf.Round(transform.eulerAngles.x*10000)/10000));
-		new_child2.SetAttribute("y",""+(Mathf.Round(transform.eulerAngles.y*10000)/10000));
-		new_child2.SetAttribute("z",""+(Mathf.Round(transform.eulerAngles.z*10000)/10000));
-		new_child.AppendChild(new_child2);
+		XmlElement rotation = xmldoc.CreateElement("r");
+		rotation.SetAttribute("x",""+(Mathf.Round(transform.eulerAngles.x*10000)/10000));
+		rotation.SetAttribute("y",""+(Mathf.Round(transform.eulerAngles.y*10000)/10000));
+		rotation.SetAttribute("z",""+(Mathf.Round(transform.eulerAngles.z*10000)/10000));
+		sample.AppendChild(rotation);
 		
 
-		root.AppendChild(new_child);
+		root.AppendChild(sample);
 	}
 		
 }
@@ -356,7 +349,7 @@ private GameObject TempVedio;
 		
 			try{
 			
-				xmldoc4documents.Load(androidDocumentPath);
+				xmldoc4documents.Load(documentPath);
 				
 
 				XmlNode root=xmldoc4documents.SelectSingleNode(Application.loadedLevelName);
@@ -366,9 +359,9 @@ private GameObject TempVedio;
 				XmlElement  xne=(XmlElement)lastNode;
 				
 				// The last sample's time is the stored run's length.
-				float  kankan=float.Parse(xne.GetAttribute("t"));
+				float  savedTime=float.Parse(xne.GetAttribute("t"));
 				
-				if(times<kankan){
+				if(times<savedTime){
 					SaveNew();
 				}
 				
@@ -389,20 +382,20 @@ private GameObject TempVedio;
 						// the saved run.
 						times+=jianGe;
 					
-						XmlElement new_child = xmldoc.CreateElement("T");
-						new_child.SetAttribute("t",""+times);
+						XmlElement sample = xmldoc.CreateElement("T");
+						sample.SetAttribute("t",""+times);
 						
 				
-						XmlElement new_child2_1 = xmldoc.CreateElement("r");
-						new_child2_1.SetAttribute("x",""+(Mathf.Round(transform.eulerAngles.x*10000)/10000));
-						new_child2_1.SetAttribute("y",""+(Mathf.Round(transform.eulerAngles.y*10000)/10000));
-						new_child2_1.SetAttribute("z",""+(Mathf.Round(transform.eulerAngles.z*10000)/10000));
-						new_child.AppendChild(new_child2_1);
+						XmlElement rotation = xmldoc.CreateElement("r");
+						rotation.SetAttribute("x",""+(Mathf.Round(transform.eulerAngles.x*10000)/10000));
+						rotation.SetAttribute("y",""+(Mathf.Round(transform.eulerAngles.y*10000)/10000));
+						rotation.SetAttribute("z",""+(Mathf.Round(transform.eulerAngles.z*10000)/10000));
+						sample.AppendChild(rotation);
 						
 			
-						root.AppendChild(new_child);
+						root.AppendChild(sample);
 
-						xmldoc.Save(androidDocumentPath);
+						xmldoc.Save(documentPath);
 					}
 		
 	}
