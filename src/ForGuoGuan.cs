@@ -42,11 +42,9 @@ public class ForGuoGuan : MonoBehaviour {
 		
 		// b stays true only when every goal owns a ball. Then the level is won.
 		bool  b=true;
-		int  i=0;
 		foreach(ForZhongDianItem each in myForZhongDianItems){
 			
 			if(each.GetOwnedBall()==null){
-				i++;
 				b=false;
 			}
 		}
