@@ -20,9 +20,8 @@ public class ForTime : MonoBehaviour {
 	
 		text=gameObject.GetComponent<SpriteText>();
 		
-		string lastStr=(Application.loadedLevelName.Remove(0,6));
 		// The scene name must be six characters followed by an integer, otherwise Parse throws.
-		index=int.Parse(lastStr);
+		index=int.Parse(Application.loadedLevelName.Remove(0,6));
 		
 	}
 	
