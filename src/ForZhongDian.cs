@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class ForZhongDian : MonoBehaviour {
 
-	private int index;
+	private int frame;
 	
 	private float size;
 
-	private float param=0.2f;
+	private float minSize=0.2f;
 	
-	private float param2=0.1f;
+	private float sizeRange=0.1f;
 	
 	public float GetSize(){
 		return size;
@@ -23,11 +23,11 @@ public class ForZhongDian : MonoBehaviour {
 		
 		// Frozen while paused, so the pulse stops with the game.
 		if(Time.timeScale!=0){
-			index++;
+			frame++;
 			// The value is a triangle wave over 200 frames, from 1 to 0 and back. So size ranges
 			// from 0.2 to 0.3.
-			float  val=Mathf.Abs(index%200-100)/100.0f;
-			size=val*param2+param;
+			float  val=Mathf.Abs(frame%200-100)/100.0f;
+			size=val*sizeRange+minSize;
 		}
 	}
 }
